@@ -111,7 +111,7 @@ namespace ConsoleApp1
         }
         static void Main(string[] args)
         {
-            List<Egyed> ibikefelirasom = new List<Egyed>();
+            List<Egyed> adatok = new List<Egyed>();
             // Relative path, resolved against the working directory; a missing file throws.
             FileStream fs = new FileStream("ub2017egyeni.txt", FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fs);
@@ -124,22 +124,22 @@ namespace ConsoleApp1
                 // Fields: name; bib number; category; time; percent of distance. A short row or
                 // non-numeric field throws and stops the program.
                 Egyed ember = new Egyed(atalakitas[0], Convert.ToInt32(atalakitas[1]), atalakitas[2], atalakitas[3], Convert.ToInt32(atalakitas[4]));
-                ibikefelirasom.Add(ember);
+                adatok.Add(ember);
                 sor = sr.ReadLine();
             }
             sr.Close();
             fs.Close();
             Console.ForegroundColor = ConsoleColor.Magenta;
             Console.BackgroundColor = ConsoleColor.Blue;
-            Console.WriteLine($"3. feladat: Egyéni indulók: {Feladat3(ibikefelirasom)} fő");
-            Console.WriteLine($"4. feladat: Célba érkező női sportolók: {Feladat4(ibikefelirasom)} fő");
+            Console.WriteLine($"3. feladat: Egyéni indulók: {Feladat3(adatok)} fő");
+            Console.WriteLine($"4. feladat: Célba érkező női sportolók: {Feladat4(adatok)} fő");
             Console.WriteLine("5. feladat: Kérem a sporotló nevét: ");
             string nev = Console.ReadLine();
-            Feladat5(ibikefelirasom, nev);
-            Console.WriteLine($"7. feladat: Átlagos idő: {Feladat7(ibikefelirasom)} óra");
+            Feladat5(adatok, nev);
+            Console.WriteLine($"7. feladat: Átlagos idő: {Feladat7(adatok)} óra");
             Console.WriteLine("8. feladat: Verseny győztesei:");
-            Console.WriteLine("\tNők: " + Feladat8N(ibikefelirasom));
-            Console.WriteLine("\tFérfiak: " + Feladat8F(ibikefelirasom));
+            Console.WriteLine("\tNők: " + Feladat8N(adatok));
+            Console.WriteLine("\tFérfiak: " + Feladat8F(adatok));
             Console.ResetColor();
         }
     }
